@@ -1,0 +1,66 @@
+// Stand-in for the AdMob plugin (not the plugin): it shows no ads and asks no server. An
+// interstitial loads at once and, shown, prints one line; a banner only remembers whether it shows.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public enum GADBannerSize { BANNER }
+
+public class GoogleMobileAdBanner
+{
+    public int id;
+    public bool shown;
+
+    public void Show() => shown = true;
+
+    public void Hide() => shown = false;
+
+    public void Refresh()
+    {
+    }
+}
+
+public static class AndroidAdMob
+{
+    public static AndroidAdMobController Client => AndroidAdMobController.instance;
+}
+
+public class AndroidAdMobController
+{
+    public static readonly AndroidAdMobController instance = new AndroidAdMobController();
+
+    readonly Dictionary<int, GoogleMobileAdBanner> banners = new Dictionary<int, GoogleMobileAdBanner>();
+    int lastId;
+
+    public event Action OnInterstitialLoaded = delegate { };
+    public event Action OnInterstitialOpened = delegate { };
+
+    public void Init(string bannersUnitId)
+    {
+    }
+
+    public void SetInterstisialsUnitID(string interstitialsUnitId)
+    {
+    }
+
+    public void StartInterstitialAd()
+    {
+    }
+
+    public void LoadInterstitialAd() => OnInterstitialLoaded();
+
+    public void ShowInterstitialAd()
+    {
+        Console.WriteLine("AdMob: an interstitial would show here");
+        OnInterstitialOpened();
+    }
+
+    public GoogleMobileAdBanner CreateAdBanner(TextAnchor anchor, GADBannerSize size)
+    {
+        var banner = new GoogleMobileAdBanner { id = ++lastId, shown = true };
+        banners[banner.id] = banner;
+        return banner;
+    }
+
+    public void DestroyBanner(int id) => banners.Remove(id);
+}
