@@ -11,6 +11,7 @@ public static class Scenes
     {
         PlayerLoop.AddScene("HomeScene", HomeScene);
         PlayerLoop.AddScene("GirlSelectionScene", GirlSelectionScene);
+        PlayerLoop.AddScene("MainGameScene", MainGameScene);
     }
 
     static void HomeScene()
@@ -57,6 +58,32 @@ public static class Scenes
         Wire(d, d.comparePopup, Parts("_CompareCurrent").Concat(Parts("_CompareTarget")).ToArray());
         d.doneButton.SetActive(false);
         Wire(d, d.finalScenePopup, Parts("_final").Concat(new[] { "yourTargetText", "yourScoreText" }).ToArray());
+    }
+
+    // The reception: seven seats, the center first, then the top (y 1) and bottom (y 0.2) rows
+    // leftward, so that every walk goes toward +x; customers come from three prefabs.
+    static void MainGameScene()
+    {
+        var reception = new GameObject("MainGameController").AddComponent<MainGameController>();
+        reception.availableSeatForCustomers = new bool[7];
+        reception.seatPositions = new[]
+        {
+            new Vector3(0, 0.8f, 0), new Vector3(-1, 1, 0), new Vector3(-1, 0.2f, 0), new Vector3(-2, 1, 0),
+            new Vector3(-2, 0.2f, 0), new Vector3(-3, 1, 0), new Vector3(-3, 0.2f, 0),
+        };
+        reception.customers = Enumerable.Range(1, 3).Select(i =>
+        {
+            var customer = new GameObject("customer" + i, typeof(SpriteRenderer), typeof(Animator), typeof(CustomerController));
+            PlayerLoop.Prefab(customer);
+            return customer;
+        }).ToArray();
+        Wire(reception, null, "receptionObj", "receptionMenu", "receptionBackground", "dressingRoomBackground", "dressShop");
+        reception.receptionObj.AddComponent<Animator>();
+        reception.receptionCharactoerPlayer = new GameObject("CharacterPlayer");
+        reception.dressShop.AddComponent<StorePopupController>();
+        reception.dressShop.SetActive(false);
+        Wire(reception, reception.dressingRoomBackground, "girlBody", "girlEye", "girlShirts", "girlPants", "girlDresses", "girlHair",
+            "girlBags", "girlShoes", "girlNecklace");
     }
 
     // Placeholder art: sprites named after the array and the index, no pictures. Each level's two

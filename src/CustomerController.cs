@@ -56,6 +56,8 @@ public class CustomerController : MonoBehaviour
                         MainGameController._instance.isCustomerGotoTheDressingRoom = false;
                         isCenter = false;
                         GotoDefaultPosition();
+                        // The center seat is free now: the queue moves up.
+                        MainGameController._instance.canCustomerMoveToAvailableSeat = true;
                         yield return 0;
                     }
                 }
