@@ -66,9 +66,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random random = new System.Random();
-
-        public static void InitState(int seed) => random = new System.Random(seed);
+        static readonly System.Random random = new System.Random();
 
         /// <summary>Leaves out maxExclusive.</summary>
         public static int Range(int minInclusive, int maxExclusive) => random.Next(minInclusive, maxExclusive);
