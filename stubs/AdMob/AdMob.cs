@@ -1,7 +1,6 @@
 // Stand-in for the AdMob plugin (not the plugin): it shows no ads and asks no server. An
 // interstitial loads at once and, shown, prints one line; a banner only remembers whether it shows.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public enum GADBannerSize { BANNER }
@@ -29,7 +28,6 @@ public class AndroidAdMobController
 {
     public static readonly AndroidAdMobController instance = new AndroidAdMobController();
 
-    readonly Dictionary<int, GoogleMobileAdBanner> banners = new Dictionary<int, GoogleMobileAdBanner>();
     int lastId;
 
     public event Action OnInterstitialLoaded = delegate { };
@@ -57,10 +55,10 @@ public class AndroidAdMobController
 
     public GoogleMobileAdBanner CreateAdBanner(TextAnchor anchor, GADBannerSize size)
     {
-        var banner = new GoogleMobileAdBanner { id = ++lastId, shown = true };
-        banners[banner.id] = banner;
-        return banner;
+        return new GoogleMobileAdBanner { id = ++lastId, shown = true };
     }
 
-    public void DestroyBanner(int id) => banners.Remove(id);
+    public void DestroyBanner(int id)
+    {
+    }
 }

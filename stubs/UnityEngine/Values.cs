@@ -103,25 +103,19 @@ namespace UnityEngine
 
         static string path => Environment.GetEnvironmentVariable("PLAYERPREFS_FILE") ?? "playerprefs.txt";
 
-        /// <summary>The host's own call: the saved keys and values.</summary>
-        public static IReadOnlyDictionary<string, int> Saved
-        {
-            get
-            {
-                if (values == null)
-                    values = File.Exists(path)
-                        ? File.ReadAllLines(path).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1]))
-                        : new Dictionary<string, int>();
-                return values;
-            }
-        }
+        // Read from the file on first use.
+        static Dictionary<string, int> Values => values ??= File.Exists(path)
+            ? File.ReadAllLines(path).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1]))
+            : new Dictionary<string, int>();
 
-        public static int GetInt(string key, int defaultValue) => Saved.TryGetValue(key, out var value) ? value : defaultValue;
+        /// <summary>The host's own call: the saved keys and values.</summary>
+        public static IReadOnlyDictionary<string, int> Saved => Values;
+
+        public static int GetInt(string key, int defaultValue) => Values.TryGetValue(key, out var value) ? value : defaultValue;
 
         public static void SetInt(string key, int value)
         {
-            _ = Saved;
-            values[key] = value;
+            Values[key] = value;
             Save();
         }
 
