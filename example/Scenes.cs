@@ -33,6 +33,7 @@ public static class Scenes
         Wire(heartBar.AddComponent<HeartController>(), heartBar, "heartAmountText", "heartCountDownText");
         Wire(d, null, "mainMenuScene", "loadingScene", "receptionBG", "girlSelectionScene", "gamePlayScene",
             "comparePopup", "levelCompletePopup", "finalScenePopup", "rateScenePopup");
+        d.levelCompletePopup.SetActive(false);
 
         int[] prices = { 0, 0, 150, 500, 1000 }, hearts = { 0, 0, 3, 10, 20 };
         for (int model = 1; model <= 4; model++)
@@ -58,6 +59,9 @@ public static class Scenes
         Wire(d, d.comparePopup, Parts("_CompareCurrent").Concat(Parts("_CompareTarget")).ToArray());
         d.doneButton.SetActive(false);
         Wire(d, d.finalScenePopup, Parts("_final").Concat(new[] { "yourTargetText", "yourScoreText" }).ToArray());
+        foreach (var unpicked in new[] { d._CompareCurrentDressImage, d._CompareCurrentBagsImage, d._CompareCurrentShoesImage,
+                     d._CompareCurrentNecklaceImage, d._finalBagsImage, d._finalShoesImage, d._finalNecklaceImage })
+            unpicked.enabled = false;
     }
 
     // The reception: seven seats, the center first, then the top (y 1) and bottom (y 0.2) rows

@@ -114,6 +114,9 @@ public class RoundTests : Play
         PlayerLoop.Run(6);
         Assert.Equal((percent + "%", coins.ToString()), (Game.percentText.text, Game.coinsText.text));
         Assert.Equal(percent > 0, Game.percentageImage.enabled && Game.percentageGrayImage.enabled);
+        if (percent == 0)
+            Assert.False(Game._CompareCurrentDressImage.enabled || Game._CompareCurrentBagsImage.enabled ||
+                         Game._CompareCurrentShoesImage.enabled || Game._CompareCurrentNecklaceImage.enabled);
     }
 
     [Fact]
@@ -149,6 +152,7 @@ public class RoundTests : Play
         Assert.Same(Game.dressImage.sprite, Game._finalDressImage.sprite);
         Assert.True(Game._finalDressImage.enabled && !Game._finalShirtImage.enabled && !Game._finalPantsImage.enabled);
         Assert.Same(Game.shoesImage.sprite, Game._finalShoesImage.sprite);
+        Assert.False(Game._finalBagsImage.enabled || Game._finalNecklaceImage.enabled);
         Assert.Equal("eyesOpen_3", Game._finalEyeImage.sprite.name);
         Assert.Contains(Game.yourTargetText.text, new[] { "250,000", "300,000", "350,000", "400,000" });
 
