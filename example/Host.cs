@@ -13,8 +13,8 @@ public static class Host
 {
     static readonly Dictionary<string, (GameObject button, Action click)> buttons = new Dictionary<string, (GameObject, Action)>();
 
-    /// <summary>A scene's own button, which answers while its object is active.</summary>
-    public static void Button(GameObject button, Action click) => buttons[button.name] = (button, click);
+    /// <summary>A scene's own button, named after its object or as given, which answers only while that object is active.</summary>
+    public static void Button(GameObject button, Action click, string name = null) => buttons[name ?? button.name] = (button, click);
 
     /// <summary>
     /// Presses a button: a scene's own, else a public method of a script on an active object,
@@ -22,8 +22,9 @@ public static class Host
     /// </summary>
     public static bool Tap(string name, string arg = null)
     {
-        if (buttons.TryGetValue(name, out var own) && own.button && own.button.activeInHierarchy)
+        if (buttons.TryGetValue(name, out var own))
         {
+            if (!own.button || !own.button.activeInHierarchy) return false;
             own.click();
             return true;
         }

@@ -34,6 +34,7 @@ public static class Scenes
         Wire(d, null, "mainMenuScene", "loadingScene", "receptionBG", "girlSelectionScene", "gamePlayScene",
             "comparePopup", "levelCompletePopup", "finalScenePopup", "rateScenePopup");
         d.levelCompletePopup.SetActive(false);
+        Host.Button(d.rateScenePopup, d.RateNow, "RateNow"); // the rate dialog's button pays only while it shows
 
         int[] prices = { 0, 0, 150, 500, 1000 }, hearts = { 0, 0, 3, 10, 20 };
         for (int model = 1; model <= 4; model++)
@@ -117,7 +118,8 @@ public static class Scenes
     }
 
     // Fills the dialog fields that UnlockModelController reads, which a Unity button can't, and
-    // opens a fresh dialog, whose Start reads the coins and hearts of that moment.
+    // opens a fresh dialog, whose Start reads the coins and hearts of that moment. UnlockModelNow
+    // checks nothing, so it answers only through buttonUnlock, which Start shows when both suffice.
     static void UnlockButton(DressupController d, int model, int price, int hearts)
     {
         var button = (GameObject)typeof(DressupController).GetField("unlock_Model" + model).GetValue(d);
@@ -127,8 +129,10 @@ public static class Scenes
             d.dialogModelHeart = hearts;
             d.UnlockModel("Model " + model, price);
             var dialog = new GameObject("unlockDialog");
-            Wire(dialog.AddComponent<UnlockModelController>(), dialog, "headerText", "detailText", "messageText", "buttonUnlock",
+            var unlock = dialog.AddComponent<UnlockModelController>();
+            Wire(unlock, dialog, "headerText", "detailText", "messageText", "buttonUnlock",
                 "costIconTrue", "costIconFalse", "heartIconTrue", "heartIconFalse");
+            Host.Button(unlock.buttonUnlock, unlock.UnlockModelNow, "UnlockModelNow");
             Host.Button(Child("close", dialog), () => dialog.SetActive(false));
         });
     }

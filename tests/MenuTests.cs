@@ -63,6 +63,9 @@ public class MenuTests : Play
         Assert.Equal("100", Game.currentCoinText.text);
         PlayerLoop.Run(3);
         Assert.Equal("600", Game.currentCoinText.text);
+
+        Assert.False(Host.Tap("RateNow"));
+        Assert.Equal(600, Saved("GoldCoins"));
     }
 
     [Fact]
@@ -168,6 +171,9 @@ public class MenuTests : Play
         Assert.Equal((heartsEnough, !heartsEnough), (dialog.heartIconTrue.activeSelf, dialog.heartIconFalse.activeSelf));
         Assert.True(dialog.messageText.enabled);
         Assert.Equal(message, dialog.messageText.text);
+
+        Assert.False(Host.Tap("UnlockModelNow"));
+        Assert.Equal((coins, hearts, 0), (Saved("GoldCoins"), Saved("HeartTotal"), Saved("UnlockModel3")));
     }
 
     static UnlockModelController OpenUnlockDialog(string button)
