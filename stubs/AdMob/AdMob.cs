@@ -1,5 +1,6 @@
 // Stand-in for the AdMob plugin (not the plugin): it shows no ads and asks no server. An
-// interstitial loads at once and, shown, prints one line; a banner only remembers whether it shows.
+// interstitial loads at once, or never where ADMOB_NO_FILL is 1 (as offline), and, shown, prints one
+// line; a banner only remembers whether it shows.
 using System;
 using UnityEngine;
 
@@ -30,6 +31,9 @@ public class AndroidAdMobController
 
     int lastId;
 
+    /// <summary>Set from ADMOB_NO_FILL=1: no interstitial ever loads, as when the device is offline.</summary>
+    public bool noFill = Environment.GetEnvironmentVariable("ADMOB_NO_FILL") == "1";
+
     public event Action OnInterstitialLoaded = delegate { };
     public event Action OnInterstitialOpened = delegate { };
 
@@ -45,7 +49,10 @@ public class AndroidAdMobController
     {
     }
 
-    public void LoadInterstitialAd() => OnInterstitialLoaded();
+    public void LoadInterstitialAd()
+    {
+        if (!noFill) OnInterstitialLoaded();
+    }
 
     public void ShowInterstitialAd()
     {
