@@ -295,6 +295,7 @@ public class DressupController : MonoBehaviour {
 
     //Check Click Next
     private bool isClickGirlsSelection = false;
+    private float girlsSelectionWaitTime = 0;
 
     //--------------------------------------------------------------------------------------
 
@@ -391,8 +392,10 @@ public class DressupController : MonoBehaviour {
         if (isClickGirlsSelection)
         {
             // The girl selection screen stays behind the loading screen until an interstitial has
-            // reported loaded. Only then is the menu shown, and it in turn tries to show the ad.
-            if (IsInterstisialsAdReady)
+            // reported loaded, or for 5 s at most, as when none loads offline. Then the menu is
+            // shown, and it in turn tries to show the ad.
+            girlsSelectionWaitTime += Time.deltaTime;
+            if (IsInterstisialsAdReady || girlsSelectionWaitTime >= 5f)
             {
                 isClickGirlsSelection = false;
                 ActiveGirlSelectionMenu();

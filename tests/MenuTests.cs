@@ -133,6 +133,22 @@ public class MenuTests : Play
     }
 
     [Fact]
+    public void ModelSelectionOpensAfterFiveSecondsWhenNoInterstitialLoads()
+    {
+        AndroidAdMob.Client.noFill = true;
+        try
+        {
+            PlayerLoop.Open("GirlSelectionScene");
+            Tap("girlsSelectionMenu");
+            PlayerLoop.Run(4.9f);
+            Assert.True(Game.loadingScene.activeSelf && !Game.girlSelectionScene.activeSelf);
+            PlayerLoop.Run(0.2f);
+            Assert.True(Game.girlSelectionScene.activeSelf);
+        }
+        finally { AndroidAdMob.Client.noFill = false; }
+    }
+
+    [Fact]
     public void UnlockingAModelSpendsCoinsAndHeartsAndMakesItCurrent()
     {
         PlayerPrefs.SetInt("GoldCoins", 150);

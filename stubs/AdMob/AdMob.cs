@@ -56,6 +56,7 @@ public class AndroidAdMobController
 
     public void ShowInterstitialAd()
     {
+        if (noFill) return;
         Console.WriteLine("AdMob: an interstitial would show here");
         OnInterstitialOpened();
     }
