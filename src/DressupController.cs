@@ -1854,7 +1854,7 @@ public class DressupController : MonoBehaviour {
         if (sceneNo == 2)
         {
             // IsClickNext blocks repeat taps from scheduling the game scene more than once. It is
-            // reset only in Start, that is, on a scene reload.
+            // reset in Start, that is, on a scene reload, and when BackToScene leaves the round.
             if (!IsClickNext)
             {
                 IsClickNext = true;
@@ -2409,6 +2409,12 @@ public class DressupController : MonoBehaviour {
         {
             girlSelectionScene.SetActive(true);
             gamePlayScene.SetActive(false);
+
+            // The round is left without a scene reload: its clock stops and starts again from
+            // 120 s in the next round, which NextToScene may now open.
+            CancelInvoke("CountDown");
+            timeOut = 120;
+            IsClickNext = false;
         }
     }
 

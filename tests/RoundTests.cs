@@ -175,6 +175,24 @@ public class RoundTests : Play
     }
 
     [Fact]
+    public void BackToSelectionStopsTheRoundsClockAndANewRoundOpensWithAFullOne()
+    {
+        StartRound();
+        PlayerLoop.Run(30);
+        Tap("BackToScene", "1");
+        PlayerLoop.Run(100);
+        Assert.False(Game.comparePopup.activeSelf);
+
+        Tap("NextToScene", "2");
+        for (int frames = 0; frames < 200 && !Game.gamePlayScene.activeSelf; frames++) PlayerLoop.Frame();
+        Assert.True(Game.gamePlayScene.activeSelf);
+        PlayerLoop.Run(1);
+        Assert.Equal("02:00", Game.clockText.text);
+        PlayerLoop.Run(1);
+        Assert.Equal("01:59", Game.clockText.text);
+    }
+
+    [Fact]
     public void NavigationReturnsToSelectionReplaysByReloadingAndGoesHome()
     {
         StartRound();
