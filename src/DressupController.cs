@@ -1122,20 +1122,20 @@ public class DressupController : MonoBehaviour {
         if (randomDressOrSingle == 1)
         {
             // Parts are matched by sprite name rather than by reference, so the customer and the
-            // player must draw from sprites with matching names.
-            if (_CustomerDressImage.sprite.name == dressImage.sprite.name)
+            // player must draw from sprites with matching names. Clothes score only while worn.
+            if (_CustomerDressImage.sprite.name == dressImage.sprite.name && dressImage.enabled)
             {
                 _scoreForDressUp = _scoreForDressUp + 30;
             }
         }
         else
         {
-            if (_CustomerShirtImage.sprite.name == shirtImage.sprite.name)
+            if (_CustomerShirtImage.sprite.name == shirtImage.sprite.name && shirtImage.enabled)
             {
                 _scoreForDressUp = _scoreForDressUp + 15;
             }
 
-            if (_CustomerPantsImage.sprite.name == pantsImage.sprite.name)
+            if (_CustomerPantsImage.sprite.name == pantsImage.sprite.name && pantsImage.enabled)
             {
                 _scoreForDressUp = _scoreForDressUp + 15;
             }
@@ -1163,7 +1163,8 @@ public class DressupController : MonoBehaviour {
             _scoreForDressUp = _scoreForDressUp + 10;
         }
 
-        if (_CustomerEyeImage.sprite.name == eyeImage.sprite.name)
+        // The eyes are matched open, so a blink at the end of the round does not count.
+        if (eyesOpen[_CustomerEyeNo].name == eyesOpen[currentEye].name)
         {
             _scoreForDressUp = _scoreForDressUp + 10;
         }

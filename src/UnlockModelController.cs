@@ -31,10 +31,10 @@ public class UnlockModelController : MonoBehaviour
 
         string detailString = string.Empty;
 
-        // The "##,#" format turns 1500 into "1,500", but turns 0 into an empty string.
+        // The "#,0" format turns 1500 into "1,500" and 0 into "0".
         detailString = string.Format("Cost: {0} Coins\nHeart: {1} Hearts", 
-        DressupController.instance.dialogModelPrice.ToString("##,#"),
-        DressupController.instance.dialogModelHeart.ToString("##,#")
+        DressupController.instance.dialogModelPrice.ToString("#,0"),
+        DressupController.instance.dialogModelHeart.ToString("#,0")
         );
         
 
